@@ -191,7 +191,7 @@ public class clsStructureComparison
 
 	public void Execute()
 	{
-		if ( DatabaseType == DatabaseTypeEnum.SQLServer )
+		if ( DatabaseType == DatabaseTypeEnum.SqlServer )
 		{
 			ExecuteSQLServer();
 		}
@@ -626,13 +626,14 @@ public class clsStructureComparison
 			{
 				foreach  ( DataRow row in dataSet.Tables["ForeignKeys"].Rows )
 				{
-					// The constrained and referenced column paths together form the key. Only
-					// whether the key exists is recorded here; no per-connection entry is set.
+					// The constrained and referenced column paths together form the key; the
+					// foreign key's name is stored for this connection.
 					key = clsForeignKey.BuildKey(row[0].ToString(),row[1].ToString());
 					if  ( !ForeignKeys.ContainsKey(key) )
 					{
 						ForeignKeys.Add(key,new clsForeignKey(row[0].ToString(),row[1].ToString(),Connections.Count));
 					}
+					ForeignKeys[key].Name[i] = row[2].ToString();
 				}
 			}
 

@@ -7,7 +7,7 @@ namespace dbAlign
     /// </summary>
     public enum DatabaseTypeEnum : int
     {
-        SQLServer,
+        SqlServer,
         Snowflake,
         Unknown
     }
