@@ -172,6 +172,13 @@ namespace dbAlign.Tests
                 grid[5, 0].Selected = true;
                 Harness.Click(main, "tsbViewShowText");
                 Assert.Contains("You need to select exactly 1 populated cell to view definition", Harness.Dialogs);
+
+                // with no text utility set, the desktop opens the file
+                string xdgOpen = Harness.RecordingScript("xdg-open");
+                AppSettings.Application_TextUtility = string.Empty;
+                grid[5, 0].Selected = false;
+                Harness.Click(main, "tsbViewShowText");
+                Assert.Equal(arguments, Harness.RecordedArguments(xdgOpen));
             }
         }
 

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
@@ -87,7 +88,7 @@ namespace dbAlign.Tests
 
         static void Watch(frmMain main)
         {
-            foreach (Form form in Application.OpenForms)
+            foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
             {
                 if (form == main || !form.Visible || Answer(form)) { continue; }
                 FieldInfo message = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
