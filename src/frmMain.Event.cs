@@ -484,7 +484,9 @@ namespace dbAlign
         {
             // Tabs are rebuilt for the database type so SQL Server shows indexes and foreign keys
             // and Snowflake shows function definitions; each load call selects its own tab, so
-            // tables is loaded last to leave that tab selected.
+            // tables is loaded last to leave that tab selected. Under Mono, removing the tab that
+            // holds the focus (the Start button) throws, so the tab control takes the focus first.
+            this.tabMain.Focus();
             this.tabMain.TabPages.Clear();
             if (this._objStructureComparison.DatabaseType == DatabaseTypeEnum.SqlServer)
             {

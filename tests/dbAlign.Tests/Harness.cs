@@ -159,7 +159,7 @@ namespace dbAlign.Tests
         public static void Click(object owner, string field)
         {
             object control = Get<object>(owner, field);
-            if (control is Button button) { button.PerformClick(); }
+            if (control is Button button) { button.Focus(); button.PerformClick(); }
             else { ((ToolStripItem)control).PerformClick(); }
             Pump();
         }
