@@ -77,6 +77,44 @@ namespace dbAlign.Tests
         }
 
         [Fact]
+        public void ResultFiltersAndImportantDifferencesNarrowTheGrids()
+        {
+            using (frmMain main = CompareSqlServer())
+            {
+                Func<string[]> tables = () => Harness.Rows(main, "_dgvStructureResultsTables").Select(row => row[2]).ToArray();
+                Harness.Get<ComboBox>(main, "cboFilterTable").Text = "\\.(cust|ord)";
+                Harness.Click(main, "btnFilterTable");
+                Assert.Equal(new[] { "public.customer", "public.orders" }, tables());
+                Assert.StartsWith("\\.(cust|ord)", AppSettings.Application_Filter_Tables_Views);
+
+                Harness.Get<ComboBox>(main, "cboFilterTable").Text = "(";
+                Harness.Click(main, "btnFilterTable");
+                Assert.NotEqual(string.Empty, Harness.Get<Label>(main, "lblFilterTableError").Text);
+                Assert.Equal(2, tables().Length);
+
+                Harness.Click(main, "btnFilterTableClear");
+                Assert.Equal(System.Drawing.Color.Blue, Harness.Get<DataGridView>(main, "_dgvStructureResultsTables").Rows[0].DefaultCellStyle.ForeColor);
+                Assert.Equal(System.Drawing.Color.Red, Harness.Get<DataGridView>(main, "_dgvStructureResultsTables").Rows[1].DefaultCellStyle.ForeColor);
+                Harness.Get<CheckBox>(main, "chkTableViewShowImportantDiff").Checked = true;
+                Assert.Equal(new[] { "public.customer", "public.v_customer" }, tables());
+                Harness.Get<CheckBox>(main, "chkColumnsIncludeViews").Checked = false;
+                Assert.Equal(new[] { "public.customer" }, tables());
+
+                Harness.Get<CheckBox>(main, "chkImportantDiffIndex").Checked = true;
+                Assert.Equal(2, Harness.Rows(main, "_dgvStructureResultsIndexes").Count);
+                Harness.Get<TabControl>(main, "tabMain").SelectedTab = Harness.Get<TabPage>(main, "tpgMainForeignKeys");
+                Harness.Get<ComboBox>(main, "cboFilterForeignKey").Text = "^sales";
+                Harness.Click(main, "btnFilterForeignKey");
+                Assert.Empty(Harness.Rows(main, "_dgvStructureResultsForeignKeys"));
+
+                Harness.Get<CheckBox>(main, "chkImportantDiffViewDef").Checked = true;
+                Assert.Single(Harness.Rows(main, "_dgvStructureResultsViewDef"));
+                Harness.Get<CheckBox>(main, "chkImptDiffViewDefTextFormatting").Checked = false;
+                Assert.Empty(Harness.Rows(main, "_dgvStructureResultsViewDef"));
+            }
+        }
+
+        [Fact]
         public void SnowflakeComparisonFillsTablesViewsFunctionsAndProcedures()
         {
             using (frmMain main = Compare(Databases.Snowflake("left", "dbalign_sf_left"), Databases.Snowflake("right", "dbalign_sf_right")))
