@@ -48,9 +48,9 @@ namespace dbAlign
         #region Public methods
         public void SpinUp()
         {
-            _thread = new Thread(Run);
-            _thread.IsBackground = true;
-            _thread.Start();
+            Thread thread = new Thread(Run);
+            thread.IsBackground = true;
+            thread.Start();
         }
 
         public void Cancel()
@@ -111,7 +111,6 @@ namespace dbAlign
         // pairs of result table name (null: the batch's own names) and query (null: not run)
         private string[,] _queries;
         private DataSet _dataSet = new DataSet();
-        private Thread _thread;
         private volatile DbCommand _command;
         private volatile bool _isCanceled;
         private volatile bool _isDone;
