@@ -109,16 +109,13 @@ namespace dbAlign
                     _settingsCmd.CommandText = sql;
                     _settingsCmd.ExecuteNonQuery();
                 }
+                transaction.Commit();
             }
             finally
             {
                 // The queue is cleared whether or not the statements ran, so a statement is never
-                // run twice.
+                // run twice; a failed flush is not committed and closing rolls it back.
                 _sqlStatements.Clear();
-                if (transaction != null)
-                {
-                    transaction.Commit();
-                }
                 if (_settingsCon.State == ConnectionState.Open)
                 {
                     _settingsCon.Close();

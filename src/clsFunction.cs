@@ -40,6 +40,8 @@ namespace dbAlign
                 List<string> trimLcaseText = new List<string>();
                 foreach (string t in this.Text) 
                 {
+                    // A missing copy is an orphan, not a text difference.
+                    if (t.Equals(string.Empty)) { continue; }
                     // Line endings are unified and outer whitespace trimmed first, so copies
                     // differing only in those count as identical and yield no mark.
                     string T = t.Replace("\r\n", "\n").Trim();

@@ -40,6 +40,8 @@ namespace dbAlign
                 List<string> trimLcaseText = new List<string>();
                 foreach (string t in this.Text) 
                 {
+                    // A missing copy is an orphan, not a text difference.
+                    if (t.Equals(string.Empty)) { continue; }
                     // Unifying line endings and trimming first keeps copies that differ only there
                     // from being reported at all.
                     string T = t.Replace("\r\n", "\n").Trim();

@@ -649,8 +649,12 @@ public class clsStructureComparison
 					}
 
 					// A definition can span several rows ordered by colid, so the pieces are
-					// appended in order to rebuild the full text.
-					StoredProcedures[key].Text[i] += row[3].ToString().Trim().Replace("\r\n","\n");
+					// appended in order to rebuild the full text; the whole text is trimmed after.
+					StoredProcedures[key].Text[i] += row[3].ToString();
+				}
+				foreach  ( clsTextDefinition storedProcedure in StoredProcedures.Values )
+				{
+					storedProcedure.Text[i] = storedProcedure.Text[i].Trim().Replace("\r\n","\n");
 				}
 			}
 			if  ( dataSet.Tables.Contains("ViewDefs") )
@@ -663,7 +667,11 @@ public class clsStructureComparison
 						ViewDefinitions.Add(key,new clsTextDefinition(row[2].ToString(),Connections.Count));
 					}
 
-					ViewDefinitions[key].Text[i] += row[3].ToString().Trim().Replace("\r\n","\n");
+					ViewDefinitions[key].Text[i] += row[3].ToString();
+				}
+				foreach  ( clsTextDefinition viewDefinition in ViewDefinitions.Values )
+				{
+					viewDefinition.Text[i] = viewDefinition.Text[i].Trim().Replace("\r\n","\n");
 				}
 			}
 

@@ -69,6 +69,7 @@ namespace dbAlign
 
                     // Compute raw hash
                     HolderRaw_Md5 = Convert.ToBase64String(md5.ComputeHash(valueBytes));
+                    md5.Dispose();
                     if (!lstHash.Contains(HolderRaw_Md5)) { lstHash.Add(HolderRaw_Md5); }
 
                     // Version int is index + 1 in this list
@@ -95,6 +96,7 @@ namespace dbAlign
                         var md5_Conform = new MD5CryptoServiceProvider();
                         var valueBytes_Conform = System.Text.Encoding.Default.GetBytes(Conformed);
                         HolderConform_Md5 = Convert.ToBase64String(md5_Conform.ComputeHash(valueBytes_Conform));
+                        md5_Conform.Dispose();
                         if (!lstHash_Conform.Contains(HolderConform_Md5)) { lstHash_Conform.Add(HolderConform_Md5); }
 
                         // What is the index position # of this definition in the conformed hash list?
@@ -143,7 +145,7 @@ namespace dbAlign
                             string CF = String.Empty;
                             try
                             {
-                                CF = AppUtility.ConformString(Text[i]).Trim();
+                                CF = AppUtility.ConformString(sParsedText).Trim();
                                 if (isSqlServerIgnoreSquareBrackets) { CF = CF.Replace("[", "").Replace("]", ""); }
                             }
                             catch (Exception ex)

@@ -40,6 +40,8 @@ namespace dbAlign
                 List<string> trimLcaseText = new List<string>();
                 foreach (string t in this.Text) 
                 {
+                    // A missing copy is an orphan, not a text difference.
+                    if (t.Equals(string.Empty)) { continue; }
                     // Copies equal after unifying line endings and trimming produce an empty mark,
                     // meaning matching.
                     string T = t.Replace("\r\n", "\n").Trim();

@@ -52,8 +52,10 @@ public partial class frmMain : Form
 		string strFilterValue = cboFilterFunction.Text.Trim();
 		bool blnFilter = strFilterValue.Length > 0;
 		Regex objRegEx = null;
-		if (blnFilter)
-			objRegEx = new Regex(strFilterValue, RegexOptions.IgnoreCase);
+		if (blnFilter) {
+			objRegEx = usrFilterRegex(strFilterValue, lblFilterFunctionError);
+			blnFilter = objRegEx != null;
+		}
 		
 		foreach (clsTextDefinition objObject2 in _objStructureComparison.Functions.Values) {
 			if (! blnFilter || objRegEx.Match(objObject2.Name).Success) {
@@ -133,8 +135,10 @@ public partial class frmMain : Form
 		string strFilterValue = cboFilterStoredProc.Text.Trim();
 		bool blnFilter = strFilterValue.Length > 0;
 		Regex objRegEx = null;
-		if (blnFilter)
-			objRegEx = new Regex(strFilterValue, RegexOptions.IgnoreCase);
+		if (blnFilter) {
+			objRegEx = usrFilterRegex(strFilterValue, lblFilterStoredProcError);
+			blnFilter = objRegEx != null;
+		}
 		
 		foreach (clsTextDefinition objObject2 in _objStructureComparison.StoredProcedures.Values) {
 			if (! blnFilter || objRegEx.Match(objObject2.Name).Success) {
@@ -199,8 +203,10 @@ public partial class frmMain : Form
 		string strFilterValue = cboFilterViewDef.Text.Trim();
 		bool blnFilter = strFilterValue.Length > 0;
 		Regex objRegEx = null;
-		if (blnFilter)
-			objRegEx = new Regex(strFilterValue, RegexOptions.IgnoreCase);
+		if (blnFilter) {
+			objRegEx = usrFilterRegex(strFilterValue, lblFilterViewDefError);
+			blnFilter = objRegEx != null;
+		}
 		
 		foreach (clsTextDefinition objObject2 in _objStructureComparison.ViewDefinitions.Values) {
 			if (! blnFilter || objRegEx.Match(objObject2.Name).Success) {
@@ -613,6 +619,21 @@ public partial class frmMain : Form
 		}
 		
 		usrResultsLoad();
+	}
+	
+	/// <summary>
+	/// The filter of a results load: a pattern that does not compile shows its error and gives
+	/// null, and the grid is loaded unfiltered.
+	/// </summary>
+	private Regex usrFilterRegex(string strFilter, Label lblError)
+	{
+		lblError.Text = string.Empty;
+		try {
+			return new Regex(strFilter, RegexOptions.IgnoreCase);
+		} catch (Exception ex) {
+			lblError.Text = ex.Message;
+			return null;
+		}
 	}
 	
 	private void usrFilterClear(ComboBox cboFilter, Label lblError, usrResultsLoadDelegate usrResultsLoad)

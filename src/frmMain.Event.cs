@@ -94,6 +94,7 @@ namespace dbAlign
             process.StartInfo.WindowStyle = ProcessWindowStyle.Normal;
             process.StartInfo.FileName = fi.FullName;
             process.Start();
+            process.Dispose();
         }
 
         private void Handle_tsmiHelpAbout_Click(object sender, EventArgs e)
@@ -574,7 +575,8 @@ namespace dbAlign
             if (isTableFilter)
             {
                 // The filter text is a case-insensitive regular expression, not a LIKE pattern.
-                tblFilterExpr = new Regex(strTableFilter, RegexOptions.IgnoreCase);
+                tblFilterExpr = this.usrFilterRegex(strTableFilter, this.lblFilterTableError);
+                isTableFilter = (tblFilterExpr != null);
             }
 
             foreach (clsTable tbl in this._objStructureComparison.Tables.Values)
@@ -793,7 +795,8 @@ namespace dbAlign
             Regex tblFilterExpr = null;
             if (isTableFilter)
             {
-                tblFilterExpr = new Regex(strTableFilter, RegexOptions.IgnoreCase);
+                tblFilterExpr = this.usrFilterRegex(strTableFilter, this.lblFilterIndexError);
+                isTableFilter = (tblFilterExpr != null);
             }
 
             // add rows to the grid
@@ -852,7 +855,8 @@ namespace dbAlign
             Regex tblFilterExpr = null;
             if (isTableFilter)
             {
-                tblFilterExpr = new Regex(strTableFilter, RegexOptions.IgnoreCase);
+                tblFilterExpr = this.usrFilterRegex(strTableFilter, this.lblFilterForeignKeyError);
+                isTableFilter = (tblFilterExpr != null);
             }
 
             // add rows to the grid

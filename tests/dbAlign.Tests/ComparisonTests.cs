@@ -73,6 +73,8 @@ namespace dbAlign.Tests
 
                 Assert.Equal(",~,", Markers(Row(Harness.Rows(main, "_dgvStructureResultsViewDef"), "public.v_customer"), 1, 3));
                 Assert.Equal(",x,", Markers(Row(Harness.Rows(main, "_dgvStructureResultsStoredProcedures"), "public.archive_orders"), 1, 3));
+                // a definition in several pieces is joined whole
+                Assert.Contains("select 1" + string.Concat(Enumerable.Repeat(" + 1", 1100)), Harness.Get<clsStructureComparison>(main, "_objStructureComparison").StoredProcedures["public.long_sum"].Text[0]);
             }
         }
 
@@ -111,6 +113,15 @@ namespace dbAlign.Tests
                 Assert.Single(Harness.Rows(main, "_dgvStructureResultsViewDef"));
                 Harness.Get<CheckBox>(main, "chkImptDiffViewDefTextFormatting").Checked = false;
                 Assert.Empty(Harness.Rows(main, "_dgvStructureResultsViewDef"));
+
+                // a pattern typed and not applied that does not compile shows its error when a box reloads the grid
+                foreach (string grid in new[] { "Table", "Index", "ForeignKey", "ViewDef", "StoredProc" })
+                {
+                    Harness.Get<ComboBox>(main, "cboFilter" + grid).Text = "(";
+                    Harness.Get<CheckBox>(main, grid == "Table" ? "chkTableViewShowImportantDiff" : "chkImportantDiff" + grid).Checked ^= true;
+                    Assert.NotEqual(string.Empty, Harness.Get<Label>(main, "lblFilter" + grid + "Error").Text);
+                }
+                Assert.Equal(4, tables().Length);
             }
         }
 
@@ -133,6 +144,9 @@ namespace dbAlign.Tests
 
                 Assert.Equal(",~,", Markers(Row(Harness.Rows(main, "_dgvStructureResultsViewDef"), "public.v_customer"), 1, 3));
                 Assert.Equal(",,o", Markers(Row(Harness.Rows(main, "_dgvStructureResultsFunctions"), "public.order_total (integer)"), 1, 3));
+                Harness.Get<ComboBox>(main, "cboFilterFunction").Text = "(";
+                Harness.Get<CheckBox>(main, "chkImportantDiffFunction").Checked = true;
+                Assert.NotEqual(string.Empty, Harness.Get<Label>(main, "lblFilterFunctionError").Text);
                 Assert.Equal(",x,", Markers(Row(Harness.Rows(main, "_dgvStructureResultsStoredProcedures"), "public.archive_orders (integer)"), 1, 3));
             }
         }

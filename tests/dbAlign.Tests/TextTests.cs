@@ -53,5 +53,24 @@ namespace dbAlign.Tests
             Assert.True(definition.IsImportantDifference(false, false, false, true, false, false, false));
             Assert.True(definition.IsImportantDifference(false, false, true, false, false, false, false));
         }
+
+        [Fact]
+        public void TheOlderDefinitionClassesCountAMissingCopyAsAnOrphanOnly()
+        {
+            clsFunction function = new clsFunction("dbo.f", 2);
+            function.Text[0] = "select a from t";
+            Assert.False(function.IsImportantDifference(true, true, false));
+            Assert.True(function.IsImportantDifference(false, false, true));
+
+            clsViewDef view = new clsViewDef("dbo.v", 2);
+            view.Text[1] = "select a from t";
+            Assert.False(view.IsImportantDifference(true, true, false));
+
+            clsStoredProcedure procedure = new clsStoredProcedure("dbo.p", 3);
+            procedure.Text[0] = "select a from t";
+            procedure.Text[2] = "SELECT A FROM T";
+            Assert.Equal("c", procedure.AnyMismatchText);
+            Assert.False(procedure.IsImportantDifference(false, true, false));
+        }
     }
 }

@@ -11,3 +11,5 @@ create table audit_log (id int, message text);
 create view v_customer as select id, name, 'open  item' as label from customer;
 create procedure archive_orders(days int) language sql as $$ delete from orders where placed < current_date - days $$;
 create function order_total(customer int) returns numeric language sql as $$ select sum(amount) from orders where customer_id = customer $$;
+-- longer than one 4000-character syscomments piece, with a space or another at every boundary
+do $$ begin execute 'create procedure long_sum() language sql as $b$ select 1' || repeat(' + 1', 1100) || ' $b$'; end $$;
