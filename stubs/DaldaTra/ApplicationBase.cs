@@ -1,6 +1,6 @@
 // Stand-in for the maker's base library (DaldaTra.DotNet.ApplicationBase), which is not to be had.
 // It holds only what dbAlign calls: sbDataGridView and its AutoSizeCols. The other namespaces are
-// empty, just enough for the using directives in frmMain.3.cs.
+// empty, just enough for the using directives in frmMain.ResultsHandlers.cs.
 using System.Windows.Forms;
 
 namespace DaldaTra.DotNet.ApplicationBase { }
