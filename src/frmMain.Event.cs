@@ -619,15 +619,15 @@ namespace dbAlign
                     if ((!this.chkTableViewShowImportantDiff.Checked) || (this.chkTableViewShowImportantDiff.Checked && isImptDiff))
                     {
                         DataRow dr = tblResults.NewRow();
-                        dr[0] = tbl;
-                        dr[1] = tbl.IsView ? "View" : "Table";
-                        dr[2] = tbl.FullName;
-                        dr[3] = tbl.AnyOrphanTable;
-                        dr[4] = tbl.MatchAnyMismatchDatatype;
-                        dr[5] = tbl.MatchAnyMismatchNullable;
-                        dr[6] = tbl.MatchAnyMismatchDefault;
-                        dr[7] = tbl.MatchAnyOrphan;
-                        dr[8] = tbl.MatchAnyMisalign;
+                        dr[COL_RESULTS_TB_OBJECT] = tbl;
+                        dr[COL_RESULTS_TB_TYPE] = tbl.IsView ? "View" : "Table";
+                        dr[COL_RESULTS_TB_NAME] = tbl.FullName;
+                        dr[COL_RESULTS_TB_MATCH_TABLE] = tbl.AnyOrphanTable;
+                        dr[COL_RESULTS_TB_MATCH_DATATYPE] = tbl.MatchAnyMismatchDatatype;
+                        dr[COL_RESULTS_TB_MATCH_NULLABLE] = tbl.MatchAnyMismatchNullable;
+                        dr[COL_RESULTS_TB_MATCH_DEFAULT] = tbl.MatchAnyMismatchDefault;
+                        dr[COL_RESULTS_TB_MATCH_ORPHAN] = tbl.MatchAnyOrphan;
+                        dr[COL_RESULTS_TB_MATCH_ORDER] = tbl.MatchAnyMisalign;
                         for (int i = 0; i < this._objStructureComparison.Connections.Count; i++)
                         {
                             if (tbl.IsPresent[i])
@@ -656,16 +656,16 @@ namespace dbAlign
             this._dgvStructureResultsTables.AutoResizeColumnHeadersHeight();
             // The fixed column widths and hidden columns rely on the column positions set when the
             // table was built.
-            this._dgvStructureResultsTables.Columns[3].Visible = false; // orphan
-            this._dgvStructureResultsTables.Columns[4].Width = 18; // mismatchdatatype
-            this._dgvStructureResultsTables.Columns[5].Width = 18; // mismatchnullable
-            this._dgvStructureResultsTables.Columns[6].Width = 18; // mismatchdefault
-            this._dgvStructureResultsTables.Columns[7].Width = 18; // orphan
-            this._dgvStructureResultsTables.Columns[8].Width = 18; // misalign
+            this._dgvStructureResultsTables.Columns[COL_RESULTS_TB_MATCH_TABLE].Visible = false; // orphan
+            this._dgvStructureResultsTables.Columns[COL_RESULTS_TB_MATCH_DATATYPE].Width = 18; // mismatchdatatype
+            this._dgvStructureResultsTables.Columns[COL_RESULTS_TB_MATCH_NULLABLE].Width = 18; // mismatchnullable
+            this._dgvStructureResultsTables.Columns[COL_RESULTS_TB_MATCH_DEFAULT].Width = 18; // mismatchdefault
+            this._dgvStructureResultsTables.Columns[COL_RESULTS_TB_MATCH_ORPHAN].Width = 18; // orphan
+            this._dgvStructureResultsTables.Columns[COL_RESULTS_TB_MATCH_ORDER].Width = 18; // misalign
             // Column 0 holds the clsTable itself so the column grid can read it from the current
             // row; it is hidden rather than removed because usrResultsLoadTableColumns reads
-            // Cells[0].
-            this._dgvStructureResultsTables.Columns[0].Visible = false; // clsTable object
+            // that cell.
+            this._dgvStructureResultsTables.Columns[COL_RESULTS_TB_OBJECT].Visible = false; // clsTable object
             foreach (DataGridViewColumn dgvc in this._dgvStructureResultsTables.Columns)
             {
                 // Sorting is turned off for every column, so the view order always matches the
@@ -700,7 +700,7 @@ namespace dbAlign
                 this._dgvStructureResultsTableColumns.DataSource = null;
 
                 // get the selected table details information
-                clsTable objTable = (clsTable)this._dgvStructureResultsTables.CurrentRow.Cells[0].Value;
+                clsTable objTable = (clsTable)this._dgvStructureResultsTables.CurrentRow.Cells[COL_RESULTS_TB_OBJECT].Value;
                 this.lblColumnsDetailHeader.Text = string.Format("{0}: {1}.{2}", objTable.IsView ? "VIEW" : "TABLE", objTable.Schema, objTable.Name);
 
                 // create header for columns results grid
@@ -807,11 +807,11 @@ namespace dbAlign
                     if ((!this.chkImportantDiffIndex.Checked) || (ind.IsImportantDifference(this.chkImptDiffIndexName.Checked, this.chkImptDiffIndexProperty.Checked, this.chkImptDiffIndexOrphan.Checked)))
                     {
                         DataRow dr = tblIndexResults.NewRow();
-                        dr[0] = ind.Table;
-                        dr[1] = ind.Columns;
-                        dr[2] = ind.AnyMismatchName;
-                        dr[3] = ind.AnyMismatchProperties;
-                        dr[4] = ind.AnyOrphan;
+                        dr[COL_RESULTS_IX_TABLE] = ind.Table;
+                        dr[COL_RESULTS_IX_COLUMNS] = ind.Columns;
+                        dr[COL_RESULTS_IX_MATCH_NAME] = ind.AnyMismatchName;
+                        dr[COL_RESULTS_IX_MATCH_PROPERTIES] = ind.AnyMismatchProperties;
+                        dr[COL_RESULTS_IX_MATCH_ORPHAN] = ind.AnyOrphan;
                         for (int i = 0; i < this._objStructureComparison.Connections.Count; i++)
                         {
                             // Per-connection columns start after the five fixed index columns.
@@ -867,10 +867,10 @@ namespace dbAlign
                     if ((!this.chkImportantDiffForeignKey.Checked) || (fk.IsImportantDifference(this.chkImptDiffForeignKeyName.Checked, this.chkImptDiffForeignKeyOrphan.Checked)))
                     {
                         DataRow dr = tblForeignKeyResults.NewRow();
-                        dr[0] = fk.ConstrainedKeys;
-                        dr[1] = fk.ReferencedKeys;
-                        dr[2] = fk.AnyMismatchName;
-                        dr[3] = fk.AnyOrphan;
+                        dr[COL_RESULTS_FK_CONSTRAINED] = fk.ConstrainedKeys;
+                        dr[COL_RESULTS_FK_REFERENCED] = fk.ReferencedKeys;
+                        dr[COL_RESULTS_FK_MATCH_NAME] = fk.AnyMismatchName;
+                        dr[COL_RESULTS_FK_MATCH_ORPHAN] = fk.AnyOrphan;
                         for (int i = 0; i < this._objStructureComparison.Connections.Count; i++)
                         {
                             // Per-connection columns start after the four fixed foreign key

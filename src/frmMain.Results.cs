@@ -68,10 +68,10 @@ public partial class frmMain : Form
 					// Columns 0 to 3 are fixed (name, unavailable, mismatch, orphan) and each
 					// connection's column starts at index 4; the refresh methods colour rows by
 					// these same positions.
-					objDataRow[0] = objObject2.Name;
-					objDataRow[1] = objObject2.AnyUnavailable;
-					objDataRow[2] = objObject2.AnyMismatchText(false, _objStructureComparison.IsSQLServerIgnoreSquareBrackets, _objStructureComparison.IsSQLServerIgnoreTrailingSemicolons);
-					objDataRow[3] = objObject2.AnyOrphan;
+					objDataRow[COL_RESULTS_UDF_NAME] = objObject2.Name;
+					objDataRow[COL_RESULTS_UDF_MATCH_UNAVAILABLE] = objObject2.AnyUnavailable;
+					objDataRow[COL_RESULTS_UDF_MATCH_TEXT] = objObject2.AnyMismatchText(false, _objStructureComparison.IsSQLServerIgnoreSquareBrackets, _objStructureComparison.IsSQLServerIgnoreTrailingSemicolons);
+					objDataRow[COL_RESULTS_UDF_MATCH_ORPHAN] = objObject2.AnyOrphan;
 					
 					// columns for connection one and all the remaining connections
 					for (int intX = 0; intX < _objStructureComparison.Connections.Count; intX++) {
@@ -145,10 +145,10 @@ public partial class frmMain : Form
 				if (! chkImportantDiffStoredProc.Checked || objObject2.IsImportantDifference(chkImptDiffStoredProcTextCase.Checked, chkImptDiffStoredProcTextFormatting.Checked, chkImptDiffStoredProcOrphan.Checked, chkImptDiffStoredProcDefUnavailable.Checked, false, _objStructureComparison.IsSQLServerIgnoreSquareBrackets, _objStructureComparison.IsSQLServerIgnoreTrailingSemicolons)) {
 					DataRow objDataRow = objDataTable.NewRow();
 					
-					objDataRow[0] = objObject2.Name;
-					objDataRow[1] = objObject2.AnyUnavailable;
-					objDataRow[2] = objObject2.AnyMismatchText(false, _objStructureComparison.IsSQLServerIgnoreSquareBrackets, _objStructureComparison.IsSQLServerIgnoreTrailingSemicolons);
-					objDataRow[3] = objObject2.AnyOrphan;
+					objDataRow[COL_RESULTS_SP_NAME] = objObject2.Name;
+					objDataRow[COL_RESULTS_SP_MATCH_UNAVAILABLE] = objObject2.AnyUnavailable;
+					objDataRow[COL_RESULTS_SP_MATCH_TEXT] = objObject2.AnyMismatchText(false, _objStructureComparison.IsSQLServerIgnoreSquareBrackets, _objStructureComparison.IsSQLServerIgnoreTrailingSemicolons);
+					objDataRow[COL_RESULTS_SP_MATCH_ORPHAN] = objObject2.AnyOrphan;
 					
 					// columns for connection one and all the remaining connections
 					for (int intX = 0; intX < _objStructureComparison.Connections.Count; intX++) {
@@ -213,10 +213,10 @@ public partial class frmMain : Form
 				if (! chkImportantDiffViewDef.Checked || objObject2.IsImportantDifference(chkImptDiffViewDefTextCase.Checked, chkImptDiffViewDefTextFormatting.Checked, chkImptDiffViewDefOrphan.Checked, chkImptDiffViewDefUnavailable.Checked, true, _objStructureComparison.IsSQLServerIgnoreSquareBrackets, _objStructureComparison.IsSQLServerIgnoreTrailingSemicolons)) {
 					DataRow objDataRow = objDataTable.NewRow();
 					
-					objDataRow[0] = objObject2.Name;
-					objDataRow[1] = objObject2.AnyUnavailable;
-					objDataRow[2] = objObject2.AnyMismatchText(true, _objStructureComparison.IsSQLServerIgnoreSquareBrackets, _objStructureComparison.IsSQLServerIgnoreTrailingSemicolons);
-					objDataRow[3] = objObject2.AnyOrphan;
+					objDataRow[COL_RESULTS_VW_NAME] = objObject2.Name;
+					objDataRow[COL_RESULTS_VW_MATCH_UNAVAILABLE] = objObject2.AnyUnavailable;
+					objDataRow[COL_RESULTS_VW_MATCH_TEXT] = objObject2.AnyMismatchText(true, _objStructureComparison.IsSQLServerIgnoreSquareBrackets, _objStructureComparison.IsSQLServerIgnoreTrailingSemicolons);
+					objDataRow[COL_RESULTS_VW_MATCH_ORPHAN] = objObject2.AnyOrphan;
 					
 					// columns for connection one and all the remaining connections
 					for (int intX = 0; intX < _objStructureComparison.Connections.Count; intX++) {
@@ -246,20 +246,20 @@ public partial class frmMain : Form
 			// means differences exist but none are marked important. Rows with no differences keep
 			// their existing colour.
 			if (
-				objRow.Cells[3].Value.ToString().Trim() != string.Empty && chkImptDiffTableOrphan.Checked
-				|| objRow.Cells[4].Value.ToString().Trim() != string.Empty && chkImptDiffColumnDataType.Checked
-				|| objRow.Cells[5].Value.ToString().Trim() != string.Empty && chkImptDiffColumnNullable.Checked
-				|| objRow.Cells[6].Value.ToString().Trim() != string.Empty && chkImptDiffColumnDefault.Checked
-				|| objRow.Cells[7].Value.ToString().Trim() != string.Empty && chkImptDiffColumnOrphan.Checked
-				|| objRow.Cells[8].Value.ToString().Trim() != string.Empty && chkImptDiffColumnColOrder.Checked) {
+				objRow.Cells[COL_RESULTS_TB_MATCH_TABLE].Value.ToString().Trim() != string.Empty && chkImptDiffTableOrphan.Checked
+				|| objRow.Cells[COL_RESULTS_TB_MATCH_DATATYPE].Value.ToString().Trim() != string.Empty && chkImptDiffColumnDataType.Checked
+				|| objRow.Cells[COL_RESULTS_TB_MATCH_NULLABLE].Value.ToString().Trim() != string.Empty && chkImptDiffColumnNullable.Checked
+				|| objRow.Cells[COL_RESULTS_TB_MATCH_DEFAULT].Value.ToString().Trim() != string.Empty && chkImptDiffColumnDefault.Checked
+				|| objRow.Cells[COL_RESULTS_TB_MATCH_ORPHAN].Value.ToString().Trim() != string.Empty && chkImptDiffColumnOrphan.Checked
+				|| objRow.Cells[COL_RESULTS_TB_MATCH_ORDER].Value.ToString().Trim() != string.Empty && chkImptDiffColumnColOrder.Checked) {
 				objRow.DefaultCellStyle.ForeColor = Color.Red;
 			} else if (
-				objRow.Cells[3].Value.ToString().Trim() != string.Empty && ! chkImptDiffTableOrphan.Checked
-				|| objRow.Cells[4].Value.ToString().Trim() != string.Empty && ! chkImptDiffColumnDataType.Checked
-				|| objRow.Cells[5].Value.ToString().Trim() != string.Empty && ! chkImptDiffColumnNullable.Checked
-				|| objRow.Cells[6].Value.ToString().Trim() != string.Empty && ! chkImptDiffColumnDefault.Checked
-				|| objRow.Cells[7].Value.ToString().Trim() != string.Empty && ! chkImptDiffColumnOrphan.Checked
-				|| objRow.Cells[8].Value.ToString().Trim() != string.Empty && ! chkImptDiffColumnColOrder.Checked) {
+				objRow.Cells[COL_RESULTS_TB_MATCH_TABLE].Value.ToString().Trim() != string.Empty && ! chkImptDiffTableOrphan.Checked
+				|| objRow.Cells[COL_RESULTS_TB_MATCH_DATATYPE].Value.ToString().Trim() != string.Empty && ! chkImptDiffColumnDataType.Checked
+				|| objRow.Cells[COL_RESULTS_TB_MATCH_NULLABLE].Value.ToString().Trim() != string.Empty && ! chkImptDiffColumnNullable.Checked
+				|| objRow.Cells[COL_RESULTS_TB_MATCH_DEFAULT].Value.ToString().Trim() != string.Empty && ! chkImptDiffColumnDefault.Checked
+				|| objRow.Cells[COL_RESULTS_TB_MATCH_ORPHAN].Value.ToString().Trim() != string.Empty && ! chkImptDiffColumnOrphan.Checked
+				|| objRow.Cells[COL_RESULTS_TB_MATCH_ORDER].Value.ToString().Trim() != string.Empty && ! chkImptDiffColumnColOrder.Checked) {
 				objRow.DefaultCellStyle.ForeColor = Color.Blue;
 			}
 		}
@@ -296,20 +296,20 @@ public partial class frmMain : Form
 		
 		// Marker columns are narrowed after the auto-size because AutoResizeColumns would
 		// otherwise widen them to fit their headers.
-		_dgvStructureResultsIndexes.Columns[2].Width = 18;
-		_dgvStructureResultsIndexes.Columns[3].Width = 18;
-		_dgvStructureResultsIndexes.Columns[4].Width = 18;
+		_dgvStructureResultsIndexes.Columns[COL_RESULTS_IX_MATCH_NAME].Width = 18;
+		_dgvStructureResultsIndexes.Columns[COL_RESULTS_IX_MATCH_PROPERTIES].Width = 18;
+		_dgvStructureResultsIndexes.Columns[COL_RESULTS_IX_MATCH_ORPHAN].Width = 18;
 		
 		foreach (DataGridViewRow objRow in _dgvStructureResultsIndexes.Rows) {
 			if (
-				objRow.Cells[2].Value.ToString().Trim() != string.Empty && chkImptDiffIndexName.Checked
-				|| objRow.Cells[3].Value.ToString().Trim() != string.Empty && chkImptDiffIndexProperty.Checked
-				|| objRow.Cells[4].Value.ToString().Trim() != string.Empty && chkImptDiffIndexOrphan.Checked) {
+				objRow.Cells[COL_RESULTS_IX_MATCH_NAME].Value.ToString().Trim() != string.Empty && chkImptDiffIndexName.Checked
+				|| objRow.Cells[COL_RESULTS_IX_MATCH_PROPERTIES].Value.ToString().Trim() != string.Empty && chkImptDiffIndexProperty.Checked
+				|| objRow.Cells[COL_RESULTS_IX_MATCH_ORPHAN].Value.ToString().Trim() != string.Empty && chkImptDiffIndexOrphan.Checked) {
 				objRow.DefaultCellStyle.ForeColor = Color.Red;
 			} else if (
-				objRow.Cells[2].Value.ToString().Trim() != string.Empty && ! chkImptDiffIndexName.Checked
-				|| objRow.Cells[3].Value.ToString().Trim() != string.Empty && ! chkImptDiffIndexProperty.Checked
-				|| objRow.Cells[4].Value.ToString().Trim() != string.Empty && ! chkImptDiffIndexOrphan.Checked) {
+				objRow.Cells[COL_RESULTS_IX_MATCH_NAME].Value.ToString().Trim() != string.Empty && ! chkImptDiffIndexName.Checked
+				|| objRow.Cells[COL_RESULTS_IX_MATCH_PROPERTIES].Value.ToString().Trim() != string.Empty && ! chkImptDiffIndexProperty.Checked
+				|| objRow.Cells[COL_RESULTS_IX_MATCH_ORPHAN].Value.ToString().Trim() != string.Empty && ! chkImptDiffIndexOrphan.Checked) {
 				objRow.DefaultCellStyle.ForeColor = Color.Blue;
 			}
 		}
@@ -320,17 +320,17 @@ public partial class frmMain : Form
 		_dgvStructureResultsForeignKeys.AutoResizeColumns(DataGridViewAutoSizeColumnsMode.AllCells);
 		_dgvStructureResultsForeignKeys.AutoResizeColumnHeadersHeight();
 		
-		_dgvStructureResultsForeignKeys.Columns[2].Width = 18;
-		_dgvStructureResultsForeignKeys.Columns[3].Width = 18;
+		_dgvStructureResultsForeignKeys.Columns[COL_RESULTS_FK_MATCH_NAME].Width = 18;
+		_dgvStructureResultsForeignKeys.Columns[COL_RESULTS_FK_MATCH_ORPHAN].Width = 18;
 		
 		foreach (DataGridViewRow objRow in _dgvStructureResultsForeignKeys.Rows) {
 			if (
-				objRow.Cells[2].Value.ToString().Trim() != string.Empty && chkImptDiffForeignKeyName.Checked
-				|| objRow.Cells[3].Value.ToString().Trim() != string.Empty && chkImptDiffForeignKeyOrphan.Checked) {
+				objRow.Cells[COL_RESULTS_FK_MATCH_NAME].Value.ToString().Trim() != string.Empty && chkImptDiffForeignKeyName.Checked
+				|| objRow.Cells[COL_RESULTS_FK_MATCH_ORPHAN].Value.ToString().Trim() != string.Empty && chkImptDiffForeignKeyOrphan.Checked) {
 				objRow.DefaultCellStyle.ForeColor = Color.Red;
 			} else if (
-				objRow.Cells[2].Value.ToString().Trim() != string.Empty && ! chkImptDiffForeignKeyName.Checked
-				|| objRow.Cells[3].Value.ToString().Trim() != string.Empty && ! chkImptDiffForeignKeyOrphan.Checked) {
+				objRow.Cells[COL_RESULTS_FK_MATCH_NAME].Value.ToString().Trim() != string.Empty && ! chkImptDiffForeignKeyName.Checked
+				|| objRow.Cells[COL_RESULTS_FK_MATCH_ORPHAN].Value.ToString().Trim() != string.Empty && ! chkImptDiffForeignKeyOrphan.Checked) {
 				objRow.DefaultCellStyle.ForeColor = Color.Blue;
 			}
 		}
@@ -341,14 +341,14 @@ public partial class frmMain : Form
 		_dgvStructureResultsFunctions.AutoResizeColumns(DataGridViewAutoSizeColumnsMode.AllCells);
 		_dgvStructureResultsFunctions.AutoResizeColumnHeadersHeight();
 		
-		_dgvStructureResultsFunctions.Columns[1].Width = 20;
-		_dgvStructureResultsFunctions.Columns[2].Width = 20;
-		_dgvStructureResultsFunctions.Columns[3].Width = 20;
+		_dgvStructureResultsFunctions.Columns[COL_RESULTS_UDF_MATCH_UNAVAILABLE].Width = 20;
+		_dgvStructureResultsFunctions.Columns[COL_RESULTS_UDF_MATCH_TEXT].Width = 20;
+		_dgvStructureResultsFunctions.Columns[COL_RESULTS_UDF_MATCH_ORPHAN].Width = 20;
 		
 		_dgvStructureResultsFunctions.ColumnHeadersDefaultCellStyle.Alignment = DataGridViewContentAlignment.TopCenter;
-		_dgvStructureResultsFunctions.Columns[1].DefaultCellStyle.Alignment = DataGridViewContentAlignment.TopCenter;
-		_dgvStructureResultsFunctions.Columns[2].DefaultCellStyle.Alignment = DataGridViewContentAlignment.TopCenter;
-		_dgvStructureResultsFunctions.Columns[3].DefaultCellStyle.Alignment = DataGridViewContentAlignment.TopCenter;
+		_dgvStructureResultsFunctions.Columns[COL_RESULTS_UDF_MATCH_UNAVAILABLE].DefaultCellStyle.Alignment = DataGridViewContentAlignment.TopCenter;
+		_dgvStructureResultsFunctions.Columns[COL_RESULTS_UDF_MATCH_TEXT].DefaultCellStyle.Alignment = DataGridViewContentAlignment.TopCenter;
+		_dgvStructureResultsFunctions.Columns[COL_RESULTS_UDF_MATCH_ORPHAN].DefaultCellStyle.Alignment = DataGridViewContentAlignment.TopCenter;
 		// Every connection column from index 4 onward gets a fixed width of 200, whatever its
 		// content.
 		for (int intX = 4; intX < _dgvStructureResultsFunctions.ColumnCount; intX++) {
@@ -357,19 +357,19 @@ public partial class frmMain : Form
 		
 		foreach (DataGridViewRow objRow in _dgvStructureResultsFunctions.Rows) {
 			if (
-				objRow.Cells[2].Value.ToString().Trim() == "x"
-				|| objRow.Cells[2].Value.ToString().Trim() == "c" && chkImptDiffFunctionTextCase.Checked
-				|| objRow.Cells[2].Value.ToString().Trim() == "~" && chkImptDiffFunctionTextFormatting.Checked
-				|| objRow.Cells[3].Value.ToString().Trim() != string.Empty && chkImptDiffFunctionOrphan.Checked
-				|| objRow.Cells[1].Value.ToString().Trim() != string.Empty && chkImptDiffFunctionDefUnavailable.Checked) {
+				objRow.Cells[COL_RESULTS_UDF_MATCH_TEXT].Value.ToString().Trim() == "x"
+				|| objRow.Cells[COL_RESULTS_UDF_MATCH_TEXT].Value.ToString().Trim() == "c" && chkImptDiffFunctionTextCase.Checked
+				|| objRow.Cells[COL_RESULTS_UDF_MATCH_TEXT].Value.ToString().Trim() == "~" && chkImptDiffFunctionTextFormatting.Checked
+				|| objRow.Cells[COL_RESULTS_UDF_MATCH_ORPHAN].Value.ToString().Trim() != string.Empty && chkImptDiffFunctionOrphan.Checked
+				|| objRow.Cells[COL_RESULTS_UDF_MATCH_UNAVAILABLE].Value.ToString().Trim() != string.Empty && chkImptDiffFunctionDefUnavailable.Checked) {
 				objRow.DefaultCellStyle.ForeColor = Color.Red;
 			} else if (
-				objRow.Cells[2].Value.ToString().Trim() == "c"
-				|| objRow.Cells[2].Value.ToString().Trim() == "~"
-				|| objRow.Cells[3].Value.ToString().Trim() != string.Empty) {
+				objRow.Cells[COL_RESULTS_UDF_MATCH_TEXT].Value.ToString().Trim() == "c"
+				|| objRow.Cells[COL_RESULTS_UDF_MATCH_TEXT].Value.ToString().Trim() == "~"
+				|| objRow.Cells[COL_RESULTS_UDF_MATCH_ORPHAN].Value.ToString().Trim() != string.Empty) {
 				objRow.DefaultCellStyle.ForeColor = Color.Blue;
 			} else if (
-				objRow.Cells[1].Value.ToString().Trim() != string.Empty) {
+				objRow.Cells[COL_RESULTS_UDF_MATCH_UNAVAILABLE].Value.ToString().Trim() != string.Empty) {
 				objRow.DefaultCellStyle.ForeColor = Color.Purple;
 			}
 		}
@@ -380,33 +380,33 @@ public partial class frmMain : Form
 		_dgvStructureResultsStoredProcedures.AutoResizeColumns(DataGridViewAutoSizeColumnsMode.AllCells);
 		_dgvStructureResultsStoredProcedures.AutoResizeColumnHeadersHeight();
 		
-		_dgvStructureResultsStoredProcedures.Columns[1].Width = 20;
-		_dgvStructureResultsStoredProcedures.Columns[2].Width = 20;
-		_dgvStructureResultsStoredProcedures.Columns[3].Width = 20;
+		_dgvStructureResultsStoredProcedures.Columns[COL_RESULTS_SP_MATCH_UNAVAILABLE].Width = 20;
+		_dgvStructureResultsStoredProcedures.Columns[COL_RESULTS_SP_MATCH_TEXT].Width = 20;
+		_dgvStructureResultsStoredProcedures.Columns[COL_RESULTS_SP_MATCH_ORPHAN].Width = 20;
 		
 		_dgvStructureResultsStoredProcedures.ColumnHeadersDefaultCellStyle.Alignment = DataGridViewContentAlignment.TopCenter;
-		_dgvStructureResultsStoredProcedures.Columns[1].DefaultCellStyle.Alignment = DataGridViewContentAlignment.TopCenter;
-		_dgvStructureResultsStoredProcedures.Columns[2].DefaultCellStyle.Alignment = DataGridViewContentAlignment.TopCenter;
-		_dgvStructureResultsStoredProcedures.Columns[3].DefaultCellStyle.Alignment = DataGridViewContentAlignment.TopCenter;
+		_dgvStructureResultsStoredProcedures.Columns[COL_RESULTS_SP_MATCH_UNAVAILABLE].DefaultCellStyle.Alignment = DataGridViewContentAlignment.TopCenter;
+		_dgvStructureResultsStoredProcedures.Columns[COL_RESULTS_SP_MATCH_TEXT].DefaultCellStyle.Alignment = DataGridViewContentAlignment.TopCenter;
+		_dgvStructureResultsStoredProcedures.Columns[COL_RESULTS_SP_MATCH_ORPHAN].DefaultCellStyle.Alignment = DataGridViewContentAlignment.TopCenter;
 		for (int intX = 4; intX < _dgvStructureResultsStoredProcedures.ColumnCount; intX++) {
 			_dgvStructureResultsStoredProcedures.Columns[intX].Width = 200;
 		}
 		
 		foreach (DataGridViewRow objRow in _dgvStructureResultsStoredProcedures.Rows) {
 			if (
-				objRow.Cells[2].Value.ToString().Trim() == "x"
-				|| objRow.Cells[2].Value.ToString().Trim() == "c" && chkImptDiffStoredProcTextCase.Checked
-				|| objRow.Cells[2].Value.ToString().Trim() == "~" && chkImptDiffStoredProcTextFormatting.Checked
-				|| objRow.Cells[3].Value.ToString().Trim() != string.Empty && chkImptDiffStoredProcOrphan.Checked
-				|| objRow.Cells[1].Value.ToString().Trim() != string.Empty && chkImptDiffStoredProcDefUnavailable.Checked) {
+				objRow.Cells[COL_RESULTS_SP_MATCH_TEXT].Value.ToString().Trim() == "x"
+				|| objRow.Cells[COL_RESULTS_SP_MATCH_TEXT].Value.ToString().Trim() == "c" && chkImptDiffStoredProcTextCase.Checked
+				|| objRow.Cells[COL_RESULTS_SP_MATCH_TEXT].Value.ToString().Trim() == "~" && chkImptDiffStoredProcTextFormatting.Checked
+				|| objRow.Cells[COL_RESULTS_SP_MATCH_ORPHAN].Value.ToString().Trim() != string.Empty && chkImptDiffStoredProcOrphan.Checked
+				|| objRow.Cells[COL_RESULTS_SP_MATCH_UNAVAILABLE].Value.ToString().Trim() != string.Empty && chkImptDiffStoredProcDefUnavailable.Checked) {
 				objRow.DefaultCellStyle.ForeColor = Color.Red;
 			} else if (
-				objRow.Cells[2].Value.ToString().Trim() == "c"
-				|| objRow.Cells[2].Value.ToString().Trim() == "~"
-				|| objRow.Cells[3].Value.ToString().Trim() != string.Empty) {
+				objRow.Cells[COL_RESULTS_SP_MATCH_TEXT].Value.ToString().Trim() == "c"
+				|| objRow.Cells[COL_RESULTS_SP_MATCH_TEXT].Value.ToString().Trim() == "~"
+				|| objRow.Cells[COL_RESULTS_SP_MATCH_ORPHAN].Value.ToString().Trim() != string.Empty) {
 				objRow.DefaultCellStyle.ForeColor = Color.Blue;
 			} else if (
-				objRow.Cells[1].Value.ToString().Trim() != string.Empty) {
+				objRow.Cells[COL_RESULTS_SP_MATCH_UNAVAILABLE].Value.ToString().Trim() != string.Empty) {
 				objRow.DefaultCellStyle.ForeColor = Color.Purple;
 			}
 		}
@@ -417,33 +417,33 @@ public partial class frmMain : Form
 		_dgvStructureResultsViewDef.AutoResizeColumns(DataGridViewAutoSizeColumnsMode.AllCells);
 		_dgvStructureResultsViewDef.AutoResizeColumnHeadersHeight();
 		
-		_dgvStructureResultsViewDef.Columns[1].Width = 20;
-		_dgvStructureResultsViewDef.Columns[2].Width = 20;
-		_dgvStructureResultsViewDef.Columns[3].Width = 20;
+		_dgvStructureResultsViewDef.Columns[COL_RESULTS_VW_MATCH_UNAVAILABLE].Width = 20;
+		_dgvStructureResultsViewDef.Columns[COL_RESULTS_VW_MATCH_TEXT].Width = 20;
+		_dgvStructureResultsViewDef.Columns[COL_RESULTS_VW_MATCH_ORPHAN].Width = 20;
 		
 		_dgvStructureResultsViewDef.ColumnHeadersDefaultCellStyle.Alignment = DataGridViewContentAlignment.TopCenter;
-		_dgvStructureResultsViewDef.Columns[1].DefaultCellStyle.Alignment = DataGridViewContentAlignment.TopCenter;
-		_dgvStructureResultsViewDef.Columns[2].DefaultCellStyle.Alignment = DataGridViewContentAlignment.TopCenter;
-		_dgvStructureResultsViewDef.Columns[3].DefaultCellStyle.Alignment = DataGridViewContentAlignment.TopCenter;
+		_dgvStructureResultsViewDef.Columns[COL_RESULTS_VW_MATCH_UNAVAILABLE].DefaultCellStyle.Alignment = DataGridViewContentAlignment.TopCenter;
+		_dgvStructureResultsViewDef.Columns[COL_RESULTS_VW_MATCH_TEXT].DefaultCellStyle.Alignment = DataGridViewContentAlignment.TopCenter;
+		_dgvStructureResultsViewDef.Columns[COL_RESULTS_VW_MATCH_ORPHAN].DefaultCellStyle.Alignment = DataGridViewContentAlignment.TopCenter;
 		for (int intX = 4; intX < _dgvStructureResultsViewDef.ColumnCount; intX++) {
 			_dgvStructureResultsViewDef.Columns[intX].Width = 200;
 		}
 
 		foreach (DataGridViewRow objRow in _dgvStructureResultsViewDef.Rows) {
 			if (
-				objRow.Cells[2].Value.ToString().Trim() == "x"
-				|| objRow.Cells[2].Value.ToString().Trim() == "c" && chkImptDiffViewDefTextCase.Checked
-				|| objRow.Cells[2].Value.ToString().Trim() == "~" && chkImptDiffViewDefTextFormatting.Checked
-				|| objRow.Cells[3].Value.ToString().Trim() != string.Empty && chkImptDiffViewDefOrphan.Checked
-				|| objRow.Cells[1].Value.ToString().Trim() != string.Empty && chkImptDiffViewDefUnavailable.Checked) {
+				objRow.Cells[COL_RESULTS_VW_MATCH_TEXT].Value.ToString().Trim() == "x"
+				|| objRow.Cells[COL_RESULTS_VW_MATCH_TEXT].Value.ToString().Trim() == "c" && chkImptDiffViewDefTextCase.Checked
+				|| objRow.Cells[COL_RESULTS_VW_MATCH_TEXT].Value.ToString().Trim() == "~" && chkImptDiffViewDefTextFormatting.Checked
+				|| objRow.Cells[COL_RESULTS_VW_MATCH_ORPHAN].Value.ToString().Trim() != string.Empty && chkImptDiffViewDefOrphan.Checked
+				|| objRow.Cells[COL_RESULTS_VW_MATCH_UNAVAILABLE].Value.ToString().Trim() != string.Empty && chkImptDiffViewDefUnavailable.Checked) {
 				objRow.DefaultCellStyle.ForeColor = Color.Red;
 			} else if (
-				objRow.Cells[2].Value.ToString().Trim() == "c"
-				|| objRow.Cells[2].Value.ToString().Trim() == "~"
-				|| objRow.Cells[3].Value.ToString().Trim() != string.Empty) {
+				objRow.Cells[COL_RESULTS_VW_MATCH_TEXT].Value.ToString().Trim() == "c"
+				|| objRow.Cells[COL_RESULTS_VW_MATCH_TEXT].Value.ToString().Trim() == "~"
+				|| objRow.Cells[COL_RESULTS_VW_MATCH_ORPHAN].Value.ToString().Trim() != string.Empty) {
 				objRow.DefaultCellStyle.ForeColor = Color.Blue;
 			} else if (
-				objRow.Cells[1].Value.ToString().Trim() != string.Empty) {
+				objRow.Cells[COL_RESULTS_VW_MATCH_UNAVAILABLE].Value.ToString().Trim() != string.Empty) {
 				objRow.DefaultCellStyle.ForeColor = Color.Purple;
 			}
 		}
