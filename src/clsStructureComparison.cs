@@ -498,14 +498,14 @@ public class clsStructureComparison
 			if ( dataSet.Tables.Contains("TableColumns") )
 			{
 				clsTable table = null;
-				bool   IsView = false;
+				bool   isView = false;
 				string columnKey = string.Empty;
 				int columnOrder = 0;
 
 				foreach  ( DataRow row in dataSet.Tables["TableColumns"].Rows )
 				{
-					IsView = row[0].ToString().TrimEnd().Equals("V");
-					key = clsTable.BuildKey(IsView,row[1].ToString(),row[2].ToString());
+					isView = row[0].ToString().TrimEnd().Equals("V");
+					key = clsTable.BuildKey(isView,row[1].ToString(),row[2].ToString());
 
 					// Rows are ordered by type, schema, object and column id, so all rows for one
 					// object arrive together; the ordinal restarts whenever the object key
@@ -518,7 +518,7 @@ public class clsStructureComparison
 					
 					if  ( !Tables.ContainsKey(key) )
 					{
-						Tables.Add(key,new clsTable(IsView,row[1].ToString(),row[2].ToString(),Connections.Count));
+						Tables.Add(key,new clsTable(isView,row[1].ToString(),row[2].ToString(),Connections.Count));
 					}
 					table = Tables[key];
 					// IsPresent, Definition and the other per-connection arrays are sized by
@@ -872,10 +872,10 @@ public class clsStructureComparison
 				concreteFunctionDefsSQL   = functionDefsSQL.ToString().Replace(  "{INFORMATION_SCHEMA}","INFORMATION_SCHEMA");
 
 				// Table/View ETL Timestamps are not included for (all?) Account Usage sources for at least Tables/Views and Functions
-				concreteTablesSQL         = concreteTablesSQL.ToString().Replace(        "{ETL_LAST_REFRESH_TS}","null as ETL_LAST_REFRESH_TS");
-				concreteViewDefsSQL       = concreteViewDefsSQL.ToString().Replace(      "{ETL_LAST_REFRESH_TS}","null as ETL_LAST_REFRESH_TS");
-				concreteStoredProcDefsSQL = concreteStoredProcDefsSQL.ToString().Replace("{ETL_LAST_REFRESH_TS}","null as ETL_LAST_REFRESH_TS");
-				concreteFunctionDefsSQL   = concreteFunctionDefsSQL.ToString().Replace(  "{ETL_LAST_REFRESH_TS}","null as ETL_LAST_REFRESH_TS");
+				concreteTablesSQL         = concreteTablesSQL.Replace(        "{ETL_LAST_REFRESH_TS}","null as ETL_LAST_REFRESH_TS");
+				concreteViewDefsSQL       = concreteViewDefsSQL.Replace(      "{ETL_LAST_REFRESH_TS}","null as ETL_LAST_REFRESH_TS");
+				concreteStoredProcDefsSQL = concreteStoredProcDefsSQL.Replace("{ETL_LAST_REFRESH_TS}","null as ETL_LAST_REFRESH_TS");
+				concreteFunctionDefsSQL   = concreteFunctionDefsSQL.Replace(  "{ETL_LAST_REFRESH_TS}","null as ETL_LAST_REFRESH_TS");
 			}
 
 			clsDataSetThread dataSetThread = new clsDataSetThread
@@ -925,8 +925,8 @@ public class clsStructureComparison
 				{
 					// Snowflake TABLE_TYPE is "VIEW" for views, and anything else counts as a
 					// table.
-					bool IsView = row[0].ToString().Equals("VIEW");
-					key = clsTable.BuildKey(IsView,row[1].ToString(),row[2].ToString());
+					bool isView = row[0].ToString().Equals("VIEW");
+					key = clsTable.BuildKey(isView,row[1].ToString(),row[2].ToString());
 
 					if  ( !key.Equals(lastKey) )
 					{
@@ -936,7 +936,7 @@ public class clsStructureComparison
 
 					if  ( !Tables.ContainsKey(key) )
 					{
-						Tables.Add(key,new clsTable(IsView,row[1].ToString(),row[2].ToString(),Connections.Count));
+						Tables.Add(key,new clsTable(isView,row[1].ToString(),row[2].ToString(),Connections.Count));
 				   }
 					Tables[key].SnowflakeInformationSchema[i] = Connections[i].SnowflakeInformationSchema;
 					// When a refresh time is present it is added on a new line after the schema

@@ -275,7 +275,7 @@ namespace dbAlign
         private void txtStructureConfigAvailableDatabasesFilter_KeyPress(object sender, KeyPressEventArgs e)
         {
             // Enter applies the filter; marking it handled stops the default key beep.
-            if (e.KeyChar == (char)13)
+            if (e.KeyChar == (char)Keys.Enter)
             {
                 e.Handled = true;
                 usrLoadConnections();

@@ -465,9 +465,9 @@ public partial class frmMain : Form
 	
 	private void cboFilter_KeyPress(object sender, KeyPressEventArgs e)
 	{		
-		// Enter (character 13) is consumed here so the combo box does not also act on it, and it
+		// Enter is consumed here so the combo box does not also act on it, and it
 		// applies the filter just as the matching button does.
-		if (e.KeyChar == Convert.ToChar(13)) {
+		if (e.KeyChar == (char)Keys.Enter) {
 			e.Handled = true;
 			
 			if (sender == cboFilterForeignKey) {

@@ -46,7 +46,7 @@ namespace dbAlign
                 // Records which grid the menu opened on; the menu item handlers dispatch on this
                 // field.
                 _currentDataGridView = (DataGridView)sender;
-                cmsCompareText.Show(((System.Windows.Forms.DataGridView)(sender)), e.X, e.Y);
+                cmsCompareText.Show(_currentDataGridView, e.X, e.Y);
             }
         }
 
