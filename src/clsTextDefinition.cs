@@ -124,8 +124,8 @@ namespace dbAlign
                 List<string> lst = new List<string>();
 
                 // track text after conform(), as is and lowercased
-                List<string> lstHash = new List<string>();
-                List<string> lstHash_Conform = new List<string>();
+                List<string> lstConformed = new List<string>();
+                List<string> lstConformedLower = new List<string>();
 
                 // string values that are manipulated to match SQL Server config
                 string sParsedText = "";
@@ -142,27 +142,27 @@ namespace dbAlign
 
                         if (isConform)
                         {
-                            string CF = String.Empty;
+                            string conformed = String.Empty;
                             try
                             {
-                                CF = AppUtility.ConformString(sParsedText).Trim();
-                                if (isSqlServerIgnoreSquareBrackets) { CF = CF.Replace("[", "").Replace("]", ""); }
+                                conformed = AppUtility.ConformString(sParsedText).Trim();
+                                if (isSqlServerIgnoreSquareBrackets) { conformed = conformed.Replace("[", "").Replace("]", ""); }
                             }
                             catch (Exception ex)
                             {
-                                CF = "ERROR CONFORMING SQL: " + ex.Message;
+                                conformed = "ERROR CONFORMING SQL: " + ex.Message;
                             }
 
-                            if (!lstHash.Contains(CF)) { lstHash.Add(CF); }
-                            if (!lstHash_Conform.Contains(CF.ToLower())) { lstHash_Conform.Add(CF.ToLower()); }
+                            if (!lstConformed.Contains(conformed)) { lstConformed.Add(conformed); }
+                            if (!lstConformedLower.Contains(conformed.ToLower())) { lstConformedLower.Add(conformed.ToLower()); }
                         }
                     }
                 }
 
                 if (lst.Count > 1)
                 {
-                    if (lstHash.Count == 1) { _anyMismatchText = "~"; }
-                    else if (lstHash_Conform.Count == 1) { _anyMismatchText = "c"; }
+                    if (lstConformed.Count == 1) { _anyMismatchText = "~"; }
+                    else if (lstConformedLower.Count == 1) { _anyMismatchText = "c"; }
                     else { _anyMismatchText = "x"; }
                 }
                 else

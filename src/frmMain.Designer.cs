@@ -34,7 +34,7 @@ namespace dbAlign
             chkSqlServerIgnoreSquareBrackets = new CheckBox();
             grpSchemaFilter = new GroupBox();
             btnClearObjectAndSchemaFilters = new Button();
-            lblObjectFilte = new Label();
+            lblObjectFilter = new Label();
             lblSchemaFilter = new Label();
             cboObjectFilter = new ComboBox();
             cboSchemaFilter = new ComboBox();
@@ -406,7 +406,7 @@ namespace dbAlign
             // grpSchemaFilter
             // 
             grpSchemaFilter.Controls.Add(btnClearObjectAndSchemaFilters);
-            grpSchemaFilter.Controls.Add(lblObjectFilte);
+            grpSchemaFilter.Controls.Add(lblObjectFilter);
             grpSchemaFilter.Controls.Add(lblSchemaFilter);
             grpSchemaFilter.Controls.Add(cboObjectFilter);
             grpSchemaFilter.Controls.Add(cboSchemaFilter);
@@ -428,14 +428,14 @@ namespace dbAlign
             btnClearObjectAndSchemaFilters.UseVisualStyleBackColor = true;
             btnClearObjectAndSchemaFilters.Click += btnClearObjectAndSchemaFilters_Click;
             // 
-            // lblObjectFilte
+            // lblObjectFilter
             // 
-            lblObjectFilte.AutoSize = true;
-            lblObjectFilte.Location = new Point(64, 57);
-            lblObjectFilte.Name = "lblObjectFilte";
-            lblObjectFilte.Size = new Size(78, 14);
-            lblObjectFilte.TabIndex = 3;
-            lblObjectFilte.Text = "object filter";
+            lblObjectFilter.AutoSize = true;
+            lblObjectFilter.Location = new Point(64, 57);
+            lblObjectFilter.Name = "lblObjectFilter";
+            lblObjectFilter.Size = new Size(78, 14);
+            lblObjectFilter.TabIndex = 3;
+            lblObjectFilter.Text = "object filter";
             // 
             // lblSchemaFilter
             // 

@@ -227,7 +227,7 @@ namespace dbAlign
         private GroupBox grpSchemaFilter;
         private ComboBox cboObjectFilter;
         private ComboBox cboSchemaFilter;
-        private Label lblObjectFilte;
+        private Label lblObjectFilter;
         private Label lblSchemaFilter;
         private Button btnClearObjectAndSchemaFilters;
         private Button btnFileReload;
